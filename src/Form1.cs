@@ -1555,7 +1555,7 @@ namespace IXRIRA
 			form2.icon_img_hide = true;
 
 			// img file
-			form2.image_file = cap_dir + "\\" + cap_file;
+			form2.image_file = cap_dir + Path.DirectorySeparatorChar + cap_file;
 
 			//bitmap
 			Bitmap bitmap = new Bitmap(form2.image_file);
@@ -1596,7 +1596,7 @@ namespace IXRIRA
 				// Names are to the second, so two pastes in the same second write to the same
 				// file.
 				cap_file = "KP_" + DateTime.Now.ToString("yyyy-MM-dd_HHmmss") + ".png";
-				bitmap.Save(cap_dir + "\\" + cap_file, System.Drawing.Imaging.ImageFormat.Png);
+				bitmap.Save(cap_dir + Path.DirectorySeparatorChar + cap_file, System.Drawing.Imaging.ImageFormat.Png);
 
 				// other
 				make_new_form2_screen(form2);
@@ -2016,7 +2016,7 @@ namespace IXRIRA
 		public static int fit_image_H_limit = Screen.PrimaryScreen.WorkingArea.Height * 90 / 100;
 
 		// Form2
-		public static string cap_dir = Application.StartupPath + "\\Screen Capture Files";
+		public static string cap_dir = Application.StartupPath + Path.DirectorySeparatorChar + "Screen Capture Files";
 		public static string cap_file = "";
 
 		// Form4 at form1

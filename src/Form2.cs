@@ -2323,7 +2323,7 @@ namespace IXRIRA {
             if (MessageBox.Show ("完全に消去しますか？", "小窓プロジェクト", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes) {
 
                 // The image file is offered for deletion only when it lies in the capture folder.
-                if (image_file.IndexOf(Form1.cap_dir + "\\") == 0 && MessageBox.Show ("表示中の画像ファイルも消去しますか？　　\n\n　　" + Path.GetFileName(image_file), "小窓プロジェクト", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes) {
+                if (image_file.IndexOf(Form1.cap_dir + Path.DirectorySeparatorChar) == 0 && MessageBox.Show ("表示中の画像ファイルも消去しますか？　　\n\n　　" + Path.GetFileName(image_file), "小窓プロジェクト", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes) {
                     erase_req_cap_file = true;
                 }
                 erase_req = true;
@@ -3535,7 +3535,7 @@ namespace IXRIRA {
                         r3 = r1 - 1;
                         r1 = max + 1;
                         break;
-                    }
+                    }else if (r2 < 0) {r2 = r1;}
                 }else if(str[r1] == ' ' || str[r1]=='　' || str[r1] == '\t' || str[r1] == '\r' || str[r1] == '\n') {
                     // Blanks before the first character are skipped. A blank after the word ends
                     // it, but only in argument mode.

@@ -649,7 +649,7 @@ namespace IXRIRA
 			if (!f.erased && !f.undeleted) {
 				// The image file is only offered for deletion when it lies directly under
 				// Form1.cap_dir, so images elsewhere are never removed. No is the default button.
-				if (f.image_file.IndexOf(Form1.cap_dir+@"\") == 0 
+				if (f.image_file.IndexOf(Form1.cap_dir+Path.DirectorySeparatorChar) == 0 
 					&& MessageBox.Show("キャプチャ画像ファイルも消去しますか？　　\n\n　　"+ Path.GetFileName(f.image_file), "小窓プロジェクト", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2)==DialogResult.Yes) {
 					f.erased_cap_file = true;
 				}
