@@ -85,6 +85,32 @@ namespace IXRIRA
 		}
 		#endregion
 
+		// スクリプトはワーカースレッドから表示/非表示/閉じるを呼ぶので、UI スレッドで実行する
+		private void ui(MethodInvoker method)
+		{
+			if (InvokeRequired) {
+				BeginInvoke(method);
+			}else {
+				method();
+			}
+		}
+		public new void Show()
+		{
+			ui(new MethodInvoker(base.Show));
+		}
+		public new void Hide()
+		{
+			ui(new MethodInvoker(base.Hide));
+		}
+		public new void Activate()
+		{
+			ui(new MethodInvoker(base.Activate));
+		}
+		public new void Close()
+		{
+			ui(new MethodInvoker(base.Close));
+		}
+
 		private void Form6_Load(object sender, System.EventArgs e)
 		{
 			// 編集できる文書は、閉じられるまで Form1.form6s に登録 (KP_#unclosed.txt に保存される)
