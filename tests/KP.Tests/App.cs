@@ -131,6 +131,52 @@ static class App
 		return Application.OpenForms.OfType<T>().LastOrDefault();
 	}
 
+	/// <summary>Runs action on the first T that opens (a modal dialog the test thread waits in).</summary>
+	public static void WhenOpen<T>(Action<T> action) where T : Form
+	{
+		new Thread(() => {
+			for (int i = 0; i < 200; i++) {
+				Thread.Sleep(50);
+				T form;
+				try { form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.IsHandleCreated); } catch { continue; }
+				if (form != null) {
+					form.BeginInvoke(new MethodInvoker(() => action(form)));
+					return;
+				}
+			}
+		}) { IsBackground = true }.Start();
+	}
+
+	/// <summary>A web server on this machine's loopback that answers every request with body; count counts them.</summary>
+	public static string Serve(byte[] body, int[] count)
+	{
+		var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		port.Start();
+		string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)port.LocalEndpoint).Port + "/";
+		port.Stop();
+		var listener = new System.Net.HttpListener();
+		listener.Prefixes.Add(url);
+		listener.Start();
+		new Thread(() => {
+			while (true) {
+				var context = listener.GetContext();
+				count[0]++;
+				context.Response.OutputStream.Write(body, 0, body.Length);
+				context.Response.Close();
+			}
+		}) { IsBackground = true }.Start();
+		return url;
+	}
+
+	public static byte[] Png(int width, int height)
+	{
+		using (var bitmap = new System.Drawing.Bitmap(width, height))
+		using (var stream = new MemoryStream()) {
+			bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+			return stream.ToArray();
+		}
+	}
+
 	/// <summary>iexplore.exe on PATH: a recorder of its argument.</summary>
 	public static void IExplore()
 	{

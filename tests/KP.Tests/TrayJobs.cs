@@ -225,5 +225,12 @@ public class TrayJobs
 		App.Click(form1, "menuItem_exit");
 		Assert.Contains("X=110", App.Read("KP.ini"));
 		Assert.False(App.Get<NotifyIcon>(form1, "notifyIcon1").Visible);
+		// Application.Exit leaves a quit message that would end the next modal loop at once.
+		App.WhenOpen<Drain>(f => f.Close());
+		new Drain().ShowDialog();
+	}
+
+	class Drain : Form
+	{
 	}
 }
