@@ -42,7 +42,7 @@ static class App
 			Set(form1, kv[0], Path.Combine(Dir, kv[1]));
 		}
 		if (ini != null) { Write("KP.ini", ini); }
-		if (startup != null) { Write("KP_#startup.txt", startup); }
+		if (startup != null) { Write("KP_#startup.txt", startup.Replace("{dir}", Dir)); }
 		if (args.Contains("startup_off")) { Set(form1, "startup_off", true); }
 		Call(form1, "Form1_Load", null, EventArgs.Empty);
 		Get<System.Windows.Forms.Timer>(form1, "timer1").Stop();
