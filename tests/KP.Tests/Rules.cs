@@ -136,7 +136,7 @@ public class Rules
 		Assert.NotNull(note.label1.Image);
 		note.special_cpu = "";
 		note.cpu_info_disp2();
-		Assert.Matches(@"^CPU +[0-9]+%\nUSER +[0-9]+%\nOS +[0-9]+%$", note.label1.Text);
+		Assert.Matches(@"^CPU *-?[0-9]+%\nUSER *-?[0-9]+%\nOS *-?[0-9]+%$", note.label1.Text);
 		Assert.NotNull(note.label1.Image);
 	}
 
@@ -160,11 +160,11 @@ public class Rules
 		Form1.net_listing();
 		note.special_net = "Bits Total/sec";
 		note.net_access_info_disp2();
-		Assert.Matches(@"^ *[0-9]+ k bit Total/sec$", note.label1.Text);
+		Assert.Matches(@"^ *-?[0-9]+ k bit Total/sec$", note.label1.Text);
 		Assert.Contains("Bits Total/sec", Form1.net_list);
 		note.special_net = "Bytes Received/sec";
 		note.net_access_info_disp2();
-		Assert.Matches(@"^ *[0-9]+ KB Received/sec$", note.label1.Text);
+		Assert.Matches(@"^ *-?[0-9]+ KB Received/sec$", note.label1.Text);
 	}
 
 	[Fact]

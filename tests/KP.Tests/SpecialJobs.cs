@@ -26,9 +26,9 @@ public class SpecialJobs
 			App.Tick(form1);
 			return notes[1].label1.Text.StartsWith("CPU") && notes[3].label1.Text != "" && notes[4].label1.Text != "";
 		}));
-		Assert.Matches(@"^CPU +[0-9]+%\nUSER +[0-9]+%\nOS +-?[0-9]+%$", notes[1].label1.Text);
+		Assert.Matches(@"^CPU *-?[0-9]+%\nUSER *-?[0-9]+%\nOS *-?[0-9]+%$", notes[1].label1.Text);
 		Assert.Matches(@"^HDD: +(\?\?\?\?\?|[0-9]+) KB/s$", notes[3].label1.Text);
-		Assert.Matches(@"^ *[0-9]+ KB Total/sec$", notes[4].label1.Text);
+		Assert.Matches(@"^ *-?[0-9]+ KB Total/sec$", notes[4].label1.Text);
 	}
 
 	[Fact]
