@@ -131,6 +131,18 @@ static class App
 		return Application.OpenForms.OfType<T>().LastOrDefault();
 	}
 
+	/// <summary>Form4 over a file of records, shown as the recycle bin (keep false) or a record (keep true).</summary>
+	public static Form4 Bin(bool keep, string name, string records)
+	{
+		Write(name, records);
+		Form4 form4 = new Form4();
+		form4.keep = keep;
+		form4.del_file = PathOf(name);
+		form4.encoding = SJIS;
+		form4.Show();
+		return form4;
+	}
+
 	/// <summary>Runs action on the first T that opens (a modal dialog the test thread waits in).</summary>
 	public static void WhenOpen<T>(Action<T> action) where T : Form
 	{

@@ -181,17 +181,6 @@ public class Rules
 		Assert.Same(App.Get<Bitmap>(note, "HDD_bmp"), note.label1.Image);
 	}
 
-	static Form4 Bin(bool keep, string records)
-	{
-		App.Write("KP_#del.txt", records);
-		Form4 form4 = new Form4();
-		form4.keep = keep;
-		form4.del_file = App.PathOf("KP_#del.txt");
-		form4.encoding = App.SJIS;
-		form4.Show();
-		return form4;
-	}
-
 	[Fact]
 	public void Recycle_bin_lists_number_date_and_a_title_by_kind()
 	{
@@ -200,14 +189,14 @@ public class Rules
 			+ App.Note("", "image_file=/pics/cat.png", "date_delete=2026-01-02 03:05")
 			+ App.Note("", "special_tab=tabPage_URL", "special_URL=http://a.example/b/page.html")
 			+ App.Note("  first line\nsecond", "date_delete=2026-01-02 03:06");
-		Form4 form4 = Bin(false, records);
+		Form4 form4 = App.Bin(false, "KP_#del.txt", records);
 		Assert.Equal(new[] {
 			"0001 | 2026-01-02 03:04 | DAY = HH:mm",
 			"0002 | 2026-01-02 03:05 | IMG = cat.png",
 			"0003 |                  | URL = page.html",
 			"0004 | 2026-01-02 03:06 | TXT = first line" }, App.Get<ListBox>(form4, "listBox1").Items.Cast<string>());
 		form4.Close();
-		form4 = Bin(true, records);
+		form4 = App.Bin(true, "KP_#del.txt", records);
 		Assert.StartsWith("0001 | 2025-12-31 00:00 |", (string)App.Get<ListBox>(form4, "listBox1").Items[0]);
 		form4.Close();
 	}
@@ -217,7 +206,7 @@ public class Rules
 	{
 		App.Start("");
 		string one = App.Note("one"), two = App.Note("two"), three = App.Note("three");
-		Form4 form4 = Bin(false, one + two + three);
+		Form4 form4 = App.Bin(false, "KP_#del.txt", one + two + three);
 		ListBox list = App.Get<ListBox>(form4, "listBox1");
 		list.SelectedIndex = 0;
 		App.Click(form4, "button_del");
@@ -226,7 +215,7 @@ public class Rules
 		App.Click(form4, "button_ESC");
 		Assert.Equal(one + three, App.Read("KP_#del.txt"));
 
-		form4 = Bin(false, one + two + three);
+		form4 = App.Bin(false, "KP_#del.txt", one + two + three);
 		list = App.Get<ListBox>(form4, "listBox1");
 		list.SelectedIndex = 0;
 		App.Click(form4, "button_del");

@@ -133,12 +133,7 @@ public class TrayJobs
 		Form1 form1 = App.Start("");
 		App.Tick(form1);
 		string record = App.Note("one") + App.Note("two");
-		App.Write("KP_#2026-01-01_000000.txt", record);
-		Form4 form4 = new Form4();
-		form4.keep = true;
-		form4.del_file = App.PathOf("KP_#2026-01-01_000000.txt");
-		form4.encoding = App.SJIS;
-		form4.Show();
+		Form4 form4 = App.Bin(true, "KP_#2026-01-01_000000.txt", record);
 		App.Get<ListBox>(form4, "listBox1").SelectedIndex = 0;
 		App.Click(form4, "button_recycle");
 		App.Tick(form1);
