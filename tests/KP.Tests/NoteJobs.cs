@@ -57,6 +57,31 @@ public class NoteJobs
 	}
 
 	[Fact]
+	public void Edit_dialog_fits_the_image_and_asks_to_keep_a_changed_text_on_closing()
+	{
+		Form1 form1;
+		Form2 note = Load(out form1, App.Note("picture"));
+		File.WriteAllBytes(App.PathOf("pic.png"), App.Png(60, 40));
+		App.Click(note, "menuItem_edit");
+		Form3 form3 = App.Get<Form3>(note, "form3");
+		form3.textBox_image_file.Text = App.PathOf("pic.png");
+		App.Click(form3, "button_apply");
+		App.Click(form3, "button_fit_image");
+		Assert.Equal(new Size(60 + 2 * note.margin, 40 + 2 * note.margin), note.Size);
+		Assert.Equal(note.Width, form3.numericUpDown_W.Value);
+		Assert.Equal(ContentAlignment.MiddleCenter, form3.image_align);
+		note.Size = new Size(180 + 2 * note.margin, 150);
+		App.Click(form3, "button_fit_image_inv");
+		Assert.Equal(300, form3.numericUpDown_mag.Value);
+		form3.textBox1.Text = "changed";
+		form3.Close();
+		Assert.Contains("文書が更新されています。保存しますか？", Boxes.Said);
+		Assert.True(form3.IsDisposed);
+		Assert.Equal("changed", note.text);
+		Assert.Equal(300, note.image_mag);
+	}
+
+	[Fact]
 	public void Icon_form_toggles_by_menu_and_by_double_click()
 	{
 		Form1 form1;
