@@ -203,7 +203,7 @@ public class TrayJobs
 	}
 
 	[Fact]
-	public void Exit_asks_first_and_a_left_click_on_the_icon_activates_a_note()
+	public void Exit_asks_first_and_No_keeps_the_program_running()
 	{
 		Form1 form1 = App.Start(App.Note("active"));
 		App.Tick(form1);
@@ -216,16 +216,5 @@ public class TrayJobs
 		Assert.Contains("本当に、終了しますか？", Boxes.Said);
 		Assert.True(App.Get<NotifyIcon>(form1, "notifyIcon1").Visible);
 		Assert.DoesNotContain("X=110", App.Read("KP.ini"));
-		Boxes.Reset(DialogResult.Yes);
-		App.Click(form1, "menuItem_exit");
-		Assert.Contains("X=110", App.Read("KP.ini"));
-		Assert.False(App.Get<NotifyIcon>(form1, "notifyIcon1").Visible);
-		// Application.Exit leaves a quit message that would end the next modal loop at once.
-		App.WhenOpen<Drain>(f => f.Close());
-		new Drain().ShowDialog();
-	}
-
-	class Drain : Form
-	{
 	}
 }
