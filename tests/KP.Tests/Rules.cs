@@ -202,10 +202,13 @@ public class Rules
 	}
 
 	[Fact]
-	public void Recycle_bin_close_writes_restores_and_erases_but_ESC_keeps_the_erased()
+	public void Recycle_bin_close_writes_restores_and_erases_with_the_capture_file_but_ESC_keeps_the_erased()
 	{
 		App.Start("");
-		string one = App.Note("one"), two = App.Note("two"), three = App.Note("three");
+		Directory.CreateDirectory(Form1.cap_dir);
+		string capture = Path.Combine(Form1.cap_dir, "KP_2026-01-01_000000.png");
+		File.WriteAllBytes(capture, App.Png(4, 4));
+		string one = App.Note("one"), two = App.Note("two"), three = App.Note("", "image_file=" + capture);
 		Form4 form4 = App.Bin(false, "KP_#del.txt", one + two + three);
 		ListBox list = App.Get<ListBox>(form4, "listBox1");
 		list.SelectedIndex = 0;
@@ -224,7 +227,10 @@ public class Rules
 		Assert.StartsWith("0001 |", (string)list.Items[0]);
 		list.SelectedIndex = 2;
 		App.Click(form4, "button_del");
+		Assert.Contains("キャプチャ画像ファイルも消去しますか？", Boxes.Said);
+		Assert.True(File.Exists(capture));
 		App.Click(form4, "button_close");
 		Assert.Equal(one + two, App.Read("KP_#del.txt"));
+		Assert.False(File.Exists(capture));
 	}
 }
