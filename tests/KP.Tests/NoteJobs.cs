@@ -120,7 +120,8 @@ public class NoteJobs
 		Form2 made = App.Notes().Last();
 		Assert.Equal(src.label1.BackColor, made.label1.BackColor);
 		Assert.True(App.Get<Form3>(made, "form3").Visible);
-		Assert.Equal(3, App.Notes().Length - (inherit.IsDisposed ? 0 : 1));
+		Assert.True(inherit.IsDisposed);
+		Assert.Equal(3, App.Notes().Length);
 	}
 
 	[Fact]
