@@ -1717,9 +1717,9 @@ namespace IXRIRA
 				string d2 = "";
 				try
 				{
-					// Takes the file name after the last backslash for the title; if there is none
-					// the title part stays empty.
-					d2 = Regex.Match(openFileDialog1.FileName, @".*\\(.*)").Groups[1].Value;
+					// Takes the file name after the last backslash or slash for the title; if there is
+					// none the title part stays empty.
+					d2 = Regex.Match(openFileDialog1.FileName, @".*[\\/](.*)").Groups[1].Value;
 				}
 				catch
 				{
@@ -1846,7 +1846,7 @@ namespace IXRIRA
 		private void menuItem_manual_Click(object sender, System.EventArgs e)
 		{
 			//file
-			string file_name = Application.StartupPath + "\\KP_取扱説明書.html";
+			string file_name = Application.StartupPath + Path.DirectorySeparatorChar + "KP_取扱説明書.html";
 
 			//file check
 			if (File.Exists(file_name))

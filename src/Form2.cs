@@ -2146,6 +2146,7 @@ namespace IXRIRA {
 
         private void menuItem_fit_inv_Click(object sender, System.EventArgs e) {
             fit_image_inv();
+            changed_win++;
         }
         private void fit_image_inv() {
             try {

@@ -285,8 +285,11 @@ public class NoteJobs
 		App.Click(image, "menuItem_fit");
 		Assert.Equal(new Size(60 + 2 * image.margin, 40 + 2 * image.margin), image.Size);
 		image.Size = new Size(120 + 2 * image.margin, 100);
+		App.Tick(form1, 2);
 		App.Click(image, "menuItem_fit_inv");
 		Assert.Equal(200, image.image_mag);
+		App.Tick(form1, 2);
+		Assert.Contains("image_mag=200\n", App.Read("KP.ini"));
 		App.Click(image, "menuItem_image2clip");
 		Assert.Contains("[ 画像→クリップボード ] を実行しました。", Boxes.Said);
 	}

@@ -182,7 +182,7 @@ public class TrayJobs
 			App.IExplore();
 			App.Click(form1, "menuItem_manual");
 			Assert.True(App.Wait(() => File.Exists(App.PathOf("args.txt"))));
-			Assert.Contains("KP_取扱説明書.html", File.ReadAllText(App.PathOf("args.txt")));
+			Assert.Equal(path + "\n", File.ReadAllText(App.PathOf("args.txt")));
 		} finally {
 			File.Delete(path);
 		}
