@@ -3408,7 +3408,7 @@ namespace IXRIRA {
                 string cmd2;
                 string cmd3;
                 get_cmd(line,out cmd1,out cmd2,out cmd3);
-                form_monitor.textBox1.AppendText(line + "\r\n");   // textBox には、\r\n で改行する
+                form_monitor.append_text(line + "\r\n");   // textBox には、\r\n で改行する
 
                 // スクリプトコマンドの実行
                 if (cmd1 == "hide") {
@@ -3417,12 +3417,12 @@ namespace IXRIRA {
                     form_monitor.Show();
                     form_monitor.Activate();
                     form_monitor.key_up = false;
-                    form_monitor.textBox1.AppendText("何かキーを押してください...");
+                    form_monitor.append_text("何かキーを押してください...");
                     // Polls every 100 ms until a key is released or the monitor asks to close.
                     while (!form_monitor.key_up && !form_monitor.close_req) {
                         Thread.Sleep (100);
                     }
-                    form_monitor.textBox1.AppendText("\r\n");
+                    form_monitor.append_text("\r\n");
                 }else if (cmd1 == "wait_for_exit") {
                     try {
                         // Waits for the process most recently started by "exe". With none started

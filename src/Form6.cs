@@ -85,7 +85,7 @@ namespace IXRIRA
 		}
 		#endregion
 
-		// スクリプトはワーカースレッドから表示/非表示/閉じるを呼ぶので、UI スレッドで実行する
+		// スクリプトはワーカースレッドから表示/非表示/閉じる/追記を呼ぶので、UI スレッドで実行する
 		private void ui(MethodInvoker method)
 		{
 			if (InvokeRequired) {
@@ -109,6 +109,10 @@ namespace IXRIRA
 		public new void Close()
 		{
 			ui(new MethodInvoker(base.Close));
+		}
+		public void append_text(string text)
+		{
+			ui(delegate { textBox1.AppendText(text); });
 		}
 
 		private void Form6_Load(object sender, System.EventArgs e)
