@@ -19,6 +19,9 @@ namespace IXRIRA
 		public Form_ScreenCapture()
 		{
 			InitializeComponent();
+			// 開く前の画面を撮る (閉じたメニューの跡が描き直されてから、ShowDialog で他の窓が無効の表示になる前に)
+			Application.DoEvents();
+			this.BackgroundImage = capture(SystemInformation.VirtualScreen);
 		}
 
 		#region Windows フォーム デザイナで生成されたコード 
@@ -50,10 +53,8 @@ namespace IXRIRA
 		{
 			// 選択せずに閉じたら、キャンセル扱い
 			Form1.cap_file = "canceled";
-			// 開く前の画面を撮って、それを全画面に表示する
-			Rectangle screen = SystemInformation.VirtualScreen;
-			this.BackgroundImage = capture(screen);
-			this.Bounds = screen;
+			// 開く前に撮った画面を、全画面に表示する
+			this.Bounds = SystemInformation.VirtualScreen;
 		}
 
 		/// <summary>

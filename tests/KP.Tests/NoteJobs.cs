@@ -155,15 +155,29 @@ public class NoteJobs
 		}
 		Assert.NotNull(whole.label1.Image);
 
+		// The dragged rectangle holds the note's text as it was on the screen before the menu.
+		whole.Hide();
+		Rectangle rect = new Rectangle(note.Left + note.margin, note.Top + note.margin, 50, 30);
+		Bitmap before = new Bitmap(50, 30);
+		App.Wait(() => false, 300);
+		Graphics.FromImage(before).CopyFromScreen(rect.Location, Point.Empty, rect.Size);
 		App.WhenOpen<Form_ScreenCapture>(f => {
-			App.Mouse(f, "Form_ScreenCapture_MouseDown", MouseButtons.Left, 10, 20);
-			App.Mouse(f, "Form_ScreenCapture_MouseMove", MouseButtons.Left, 60, 50);
-			App.Mouse(f, "Form_ScreenCapture_MouseUp", MouseButtons.Left, 60, 50);
+			App.Mouse(f, "Form_ScreenCapture_MouseDown", MouseButtons.Left, rect.Left, rect.Top);
+			App.Mouse(f, "Form_ScreenCapture_MouseMove", MouseButtons.Left, rect.Right, rect.Bottom);
+			App.Mouse(f, "Form_ScreenCapture_MouseUp", MouseButtons.Left, rect.Right, rect.Bottom);
 		});
 		App.Click(note, "menuItem_new3");
 		App.Tick(form1);
 		using (Bitmap saved = new Bitmap(App.Notes().Last().image_file)) {
 			Assert.Equal(new Size(50, 30), saved.Size);
+			bool text = false;
+			for (int x = 0; x < 50; x++) {
+				for (int y = 0; y < 30; y++) {
+					Assert.Equal(before.GetPixel(x, y), saved.GetPixel(x, y));
+					text |= before.GetPixel(x, y).GetBrightness() < 0.3;
+				}
+			}
+			Assert.True(text);
 		}
 
 		int count = App.Notes().Length;
