@@ -318,9 +318,11 @@ public class NoteJobs
 		note.image_file = url + "pic.png";
 		note.image_dst = App.Dir;
 		Show(note);
-		Assert.True(App.Wait(() => note.label1.Image != null && count[0] == 1));
+		// As a person does, the menu is used once the image thread is done (image shown, box answered).
+		Func<bool> done = () => !App.Get<bool>(note, "image_busy");
+		Assert.True(App.Wait(() => note.label1.Image != null && count[0] == 1 && done()));
 		App.Click(note, "menuItem_image_save");
-		Assert.True(App.Wait(() => Boxes.Said.Contains("画像を、保存しました。")));
+		Assert.True(App.Wait(() => Boxes.Said.Contains("画像を、保存しました。") && done()));
 		Assert.Single(Directory.GetFiles(App.Dir, "KP_127.0.0.1*pic_*.png"));
 		App.Click(note, "menuItem_image_reload");
 		Assert.True(App.Wait(() => count[0] == 3 && Boxes.Said.Contains("画像を、再表示しました。")));
