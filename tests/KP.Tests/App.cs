@@ -44,7 +44,7 @@ static class App
 		if (ini != null) { Write("KP.ini", ini); }
 		if (startup != null) { Write("KP_#startup.txt", startup.Replace("{dir}", Dir)); }
 		if (args.Contains("startup_off")) { Set(form1, "startup_off", true); }
-		Call(form1, "Form1_Load", null, EventArgs.Empty);
+		form1.Show();   // as Application.Run does, so Load runs once and a later Show does not run it again
 		Get<System.Windows.Forms.Timer>(form1, "timer1").Stop();
 		last = form1;
 		return form1;
