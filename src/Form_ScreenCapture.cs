@@ -71,7 +71,10 @@ namespace IXRIRA
 					}
 				}
 			}
-			Bitmap bitmap = capture(screen.Bounds);
+			// 作った時に撮った全画面から、そのスクリーンの部分を切り出す
+			Rectangle rect = screen.Bounds;
+			rect.Offset(-SystemInformation.VirtualScreen.X, -SystemInformation.VirtualScreen.Y);
+			Bitmap bitmap = ((Bitmap)this.BackgroundImage).Clone(rect, PixelFormat.Format32bppArgb);
 			save(bitmap);
 			bitmap.Dispose();
 		}
