@@ -345,6 +345,9 @@ namespace IXRIRA
 					{
 						// model
 						form2 = form2_model;
+						// The same model is read again on each load, so its text starts empty as a
+						// new note's does and is not appended to the old one.
+						form2.text = "";
 					}
 					else if (line == "env{")
 					{
@@ -1297,7 +1300,15 @@ namespace IXRIRA
 						// done & save
 						if (erase_req_cap_file)
 						{
-							File.Delete(cap_file2);
+							// A file that can't be deleted is reported, and the tick goes on.
+							try
+							{
+								File.Delete(cap_file2);
+							}
+							catch
+							{
+								MessageBox.Show("画像ファイルを、消去できませんでした。　　\n\n　　" + Path.GetFileName(cap_file2), "小窓プロジェクト", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							}
 						}
 
 						// next
@@ -1574,7 +1585,7 @@ namespace IXRIRA
 			form2.W = Math.Max(W2, form2.label1.PreferredWidth) + form2.margin * 2;
 			// The height adds one text line above the image, the margins on both sides and 2 more
 			// pixels.
-			form2.H = H2 + (int) Math.Ceiling(label1.Font.GetHeight()) + form2.margin * 2 + 2;
+			form2.H = H2 + (int) Math.Ceiling(form2.label1.Font.GetHeight()) + form2.margin * 2 + 2;
 			bitmap.Dispose();
 		}
 		private void make_new_form2_clipboard(Form2 form2)

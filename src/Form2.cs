@@ -1112,6 +1112,7 @@ namespace IXRIRA {
                         label1.Image = bm2;
                         Graphics g = Graphics.FromImage(bm2);
                         g.DrawImage ( bm1 , 0 , 0 , bm2.Width , bm2.Height );
+                        g.Dispose();
                         if (PreservF != "") {
                             // Auto-save happens only on the first load of this note, so interval
                             // reloads do not create new files. The menu save is always done.
@@ -1972,7 +1973,10 @@ namespace IXRIRA {
                         P.Start();
 
                         // 起動したプロセスのメッセージ処理が落ち着くまで待ってやる「プロセスの入力アイドル状態になるまで待機する」
-                        P.WaitForInputIdle();
+                        // メッセージループの無いアプリ（コンソール等）は待てないので、待たない
+                        try {
+                            P.WaitForInputIdle();
+                        }catch {}
 
                         this.Cursor = SavedCursor;
                         
@@ -2752,6 +2756,7 @@ namespace IXRIRA {
                     
                     Graphics g = Graphics.FromImage((Image)bm7b);
                     g.DrawImage(bm7a, 0, 0, w2, h2);
+                    g.Dispose();
                     
                     form7.label1.Text = "";
                     form7.label2.Hide();

@@ -591,8 +591,9 @@ namespace IXRIRA
 					}
 				}
 
+				Bitmap bmp = null;
 				try {
-					Bitmap bmp = ((flag_not_found) ? new Bitmap(GetType(), "KP_image_not_found.png") :  new Bitmap(file));
+					bmp = ((flag_not_found) ? new Bitmap(GetType(), "KP_image_not_found.png") :  new Bitmap(file));
 					float scale_w = (float) label1.Width / (float) bmp.Width;
 					float scale_h = (float) label1.Height / (float) bmp.Height;
 					// The image is scaled to fit label1 while keeping its aspect ratio, and never
@@ -604,10 +605,18 @@ namespace IXRIRA
 					Bitmap bmp2 = new Bitmap((int)(bmp.Width * scale), (int)(bmp.Height * scale));
 					Graphics gra2 = Graphics.FromImage(bmp2);
 					gra2.DrawImage(bmp, 0, 0, bmp2.Width, bmp2.Height);
+					gra2.Dispose();
+					if (label1.Image != null) {
+						label1.Image.Dispose();
+					}
 					label1.Image = bmp2;
 					bmp.Dispose();
 				} catch {
 					label1.Image = null;
+					// 読込んだ画像を放し、一時ファイルを消せるようにする
+					if (bmp != null) {
+						bmp.Dispose();
+					}
 				}
 				// 一時ファイルは消す
 				File.Delete(dl);
@@ -683,6 +692,8 @@ namespace IXRIRA
 		        Clipboard.SetDataObject(label1.Text, false);
 			}
 			catch{
+				// 失敗したら、コピー完了を表示しない
+				return;
 			}
 			label_message_copy.Visible = true;
 			label_message_copy.Refresh();
@@ -715,7 +726,12 @@ namespace IXRIRA
 							sw.Write(f2.all);
 						}
 						if (f2.erased_cap_file) {
-							File.Delete(f2.image_file);
+							// A file that can't be deleted is reported, and the rest is still written.
+							try {
+								File.Delete(f2.image_file);
+							} catch {
+								MessageBox.Show("キャプチャ画像ファイルを、消去できませんでした。　　\n\n　　"+ Path.GetFileName(f2.image_file), "小窓プロジェクト", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							}
 						}
 					}				
 					sw.Close();

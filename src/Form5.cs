@@ -87,6 +87,16 @@ namespace IXRIRA
 				{
 					components.Dispose();
 				}
+				// 描画用（Load で作る）
+				if (grfx != null)
+				{
+					grfx.Dispose();
+					bitmap.Dispose();
+					map_back.Dispose();
+					brush_win_0.Dispose();
+					brush_win_1.Dispose();
+					pen_win_last.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -560,6 +570,7 @@ namespace IXRIRA
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "揃える - 小窓プロジェクト";
 			this.Load += new System.EventHandler(this.Form5_Load);
+			this.Closed += new System.EventHandler(this.Form5_Closed);
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDown_L)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDown_R)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDown_T)).EndInit();
@@ -928,14 +939,18 @@ namespace IXRIRA
 		// 閉じる
 		private void button_close_Click (object sender, System.EventArgs e)
 		{
+			this.Close();
+		}
+
+		// 閉じたとき（閉じるボタン、Esc、タイトルバー）
+		private void Form5_Closed (object sender, System.EventArgs e)
+		{
 			if (changed) {
 				foreach (Form2 form2 in form2ss) {
-					// Marks every window, not only selected ones, and only when closing through
-					// this button.
+					// Marks every window, not only selected ones, however the dialog is closed.
 					form2.changed_win ++;
 				}
 			}
-			this.Close();
 		}
 
 		// 配置を層に保存する

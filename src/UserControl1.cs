@@ -827,9 +827,10 @@ namespace IXRIRA
 		
 		private void button_URL_set_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
                 {
-			// navi reads set_URL, so it is swapped in only for the call and then restored, keeping
-			// the marked URL unchanged.
+			// navi reads set_URL and set_bottom, so they are swapped in only for the call and then
+			// restored, keeping the marked URL and anchor unchanged.
 			string URL_bak = set_URL;
+			bool bottom_bak = set_bottom;
 			set_URL = get_URL_from_clipboard();
 			set_zero_location = true;
 			// A clipboard page always opens at the top-left corner.
@@ -837,6 +838,7 @@ namespace IXRIRA
 			focus_req = true;
 			navi();
 			set_URL = URL_bak;
+			set_bottom = bottom_bak;
 		}
 
 		private string get_URL_from_clipboard()

@@ -197,6 +197,12 @@ static class App
 		if (!path.StartsWith(Dir)) { Environment.SetEnvironmentVariable("PATH", Dir + ":" + path); }
 	}
 
+	/// <summary>Makes a file undeletable (chattr +i), as a file in use or read-only is on Windows, or deletable again.</summary>
+	public static void Lock(string path, bool on)
+	{
+		System.Diagnostics.Process.Start("chattr", (on ? "+i" : "-i") + " '" + path + "'").WaitForExit();
+	}
+
 	/// <summary>An executable that appends its arguments to args.txt in the test folder, then lives a while.</summary>
 	public static string Recorder(string name = "recorder.sh")
 	{

@@ -342,6 +342,21 @@ public class NoteJobs
 		Assert.True(capture.IsDisposed);
 		Assert.False(File.Exists(capture.image_file));
 		Assert.False(File.Exists(App.PathOf("KP_#del.txt")));
+
+		// A picture file that can't be deleted is reported, and the tick goes on to save.
+		App.Click(note, "menuItem_new3_screen1");
+		App.Tick(form1);
+		capture = App.Notes().Last();
+		App.Lock(capture.image_file, true);
+		try {
+			App.Click(capture, "menuItem_erase");
+			App.Tick(form1);
+			Assert.Contains("画像ファイルを、消去できませんでした。", Boxes.Said);
+			App.Tick(form1);
+			Assert.DoesNotContain("image_file=", App.Read("KP.ini"));
+		} finally {
+			App.Lock(capture.image_file, false);
+		}
 	}
 
 	[Fact]

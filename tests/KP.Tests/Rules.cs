@@ -232,5 +232,20 @@ public class Rules
 		App.Click(form4, "button_close");
 		Assert.Equal(one + two, App.Read("KP_#del.txt"));
 		Assert.False(File.Exists(capture));
+
+		// A capture file that can't be deleted is reported, and the kept records are still written.
+		File.WriteAllBytes(capture, App.Png(4, 4));
+		App.Lock(capture, true);
+		try {
+			form4 = App.Bin(false, "KP_#del.txt", three + one + two);
+			list = App.Get<ListBox>(form4, "listBox1");
+			list.SelectedIndex = 0;
+			App.Click(form4, "button_del");
+			App.Click(form4, "button_close");
+			Assert.Contains("キャプチャ画像ファイルを、消去できませんでした。", Boxes.Said);
+			Assert.Equal(one + two, App.Read("KP_#del.txt"));
+		} finally {
+			App.Lock(capture, false);
+		}
 	}
 }

@@ -65,7 +65,7 @@ public class SpecialJobs
 	[Fact]
 	public void Web_page_note_navigates_and_its_width_button_is_saved()
 	{
-		Form1 form1 = App.Start(App.Note("", "W=300", "special_tab=tabPage_URL", "special_URL=http://page.example/a.html"));
+		Form1 form1 = App.Start(App.Note("", "W=300", "special_tab=tabPage_URL", "special_URL=http://page.example/a.html", "special_URL_bottom=True"));
 		App.Tick(form1);
 		Form2 note = App.Notes().Single();
 		UserControl1 web = note.control_ie;
@@ -77,6 +77,15 @@ public class SpecialJobs
 		App.Tick(form1, 2);
 		Assert.Equal(web.Width, note.special_URL_W);
 		Assert.Contains("special_URL_W=" + web.Width + "\n", App.Read("KP.ini"));
+
+		// A page from the clipboard leaves the mark, bottom anchor included, to go back to.
+		Clipboard.SetDataObject("http://page.example/b.html", true);
+		App.Mouse(web, "button_URL_set_MouseDown", MouseButtons.Left, 1, 1);
+		Assert.Equal("http://page.example/b.html", web.get_URL());
+		Assert.False(web.get_bottom());
+		App.Mouse(web, "button_memory_read_MouseDown", MouseButtons.Left, 1, 1);
+		Assert.Equal("http://page.example/a.html", web.get_URL());
+		Assert.True(web.get_bottom());
 	}
 
 	[Fact]

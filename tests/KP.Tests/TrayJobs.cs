@@ -70,8 +70,11 @@ public class TrayJobs
 		App.Click(form5, "button_prev");
 		App.Click(form5, "button_prev");
 		Assert.Equal(new Point(bLeft, bTop), b.Location);
-		App.Click(form5, "button_close");
+		App.Click(form5, "button_L");
+		form5.Close();   // as the title bar's close box does
 		Assert.False(Form1.arrange_busy);
+		App.Tick(form1, 2);
+		Assert.Contains("X=" + a.Left + "\nY=" + bTop, App.Read("KP.ini"));
 	}
 
 	[Fact]
@@ -147,9 +150,11 @@ public class TrayJobs
 	{
 		Form1 form1 = App.Start(App.Note("now"));
 		App.Tick(form1);
-		App.Write("KP_#2026-01-01_000000.txt", App.Note("then"));
+		App.Write("KP_#2026-01-01_000000.txt", App.Note("m").Replace("{", "model{") + App.Note("then"));
+		App.Call(form1, "resume_win", App.PathOf("KP_#2026-01-01_000000.txt"));
 		App.Call(form1, "resume_win", App.PathOf("KP_#2026-01-01_000000.txt"));
 		Assert.Equal("then", App.Notes().Single().text);
+		Assert.Equal("m", Form1.form2_model.text);
 	}
 
 	[Fact]
