@@ -1725,12 +1725,12 @@ namespace IXRIRA
 
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				string d2 = "";
+				string file_name = "";
 				try
 				{
 					// Takes the file name after the last backslash or slash for the title; if there is
 					// none the title part stays empty.
-					d2 = Regex.Match(openFileDialog1.FileName, @".*[\\/](.*)").Groups[1].Value;
+					file_name = Regex.Match(openFileDialog1.FileName, @".*[\\/](.*)").Groups[1].Value;
 				}
 				catch
 				{
@@ -1742,7 +1742,7 @@ namespace IXRIRA
 				form4.keep = true;
 				form4.del_file = openFileDialog1.FileName;
 				form4.encoding = encoding;
-				form4.Text = "記録から一部復元 ～ " + d2;
+				form4.Text = "記録から一部復元 ～ " + file_name;
 				form4.Show();
 			}
 		}

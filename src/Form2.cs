@@ -977,11 +977,11 @@ namespace IXRIRA {
         /// 8.
         /// </summary>
         private bool check_bound(int X, int Y, int W, int H) {   // 画面外とりこぼし防止のため
-            int grip = 8;
+            int edge = 8;
             bool OK = false;
             for (int scN = 0; scN < Screen.AllScreens.Length; scN++) {
                 Rectangle D = Screen.AllScreens[scN].WorkingArea;
-                OK |= X < D.Right - grip && X + W > D.Left + grip && Y < D.Bottom - grip && Y + H > D.Top + grip;
+                OK |= X < D.Right - edge && X + W > D.Left + edge && Y < D.Bottom - edge && Y + H > D.Top + edge;
                 if (OK) {
                     break;   // >>>>>
                 }
@@ -1796,28 +1796,28 @@ namespace IXRIRA {
         }
 
         private string prev_win_activate_for_capture(){
-            IntPtr A1 = System.Runtime.InteropServices.Marshal.AllocHGlobal(200);   // Pointer & Length allocate
-            Byte[] A2 = new byte[200];   // caption text byte情報域
-            string A3 = "";
-            IntPtr A4 = this.Handle;
+            IntPtr buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(200);   // Pointer & Length allocate
+            Byte[] caption_bytes = new byte[200];   // caption text byte情報域
+            string caption = "";
+            IntPtr hWnd = this.Handle;
             while (true) {
                 // Walks the z-order below this window. It returns the caption of the first visible
                 // window whose caption differs from this form's, and brings that window to the
                 // front.
-                A4 = GetWindow(A4, 2);   // GW_HWNDNEXT = 2
-                if (A4 == IntPtr.Zero) {break;}
-                if (IsWindowVisible (A4)) {   // Visible なもの
-                    int D1 = GetWindowText(A4, A1, 200);
+                hWnd = GetWindow(hWnd, 2);   // GW_HWNDNEXT = 2
+                if (hWnd == IntPtr.Zero) {break;}
+                if (IsWindowVisible (hWnd)) {   // Visible なもの
+                    int length = GetWindowText(hWnd, buffer, 200);
                     // Copies exactly the character count GetWindowText returned, out of the
                     // 200-byte buffer.
-                    System.Runtime.InteropServices.Marshal.Copy(A1, A2, 0 , D1);
-                    A3 = System.Text.Encoding.Default.GetString(A2, 0, D1);   // caption text
-                    if (A3 != this.Text) {break;}   // これ自身は無視
+                    System.Runtime.InteropServices.Marshal.Copy(buffer, caption_bytes, 0 , length);
+                    caption = System.Text.Encoding.Default.GetString(caption_bytes, 0, length);   // caption text
+                    if (caption != this.Text) {break;}   // これ自身は無視
                 }
             }
-            System.Runtime.InteropServices.Marshal.FreeHGlobal(A1);
-            SetForegroundWindow(A4);
-            return A3;
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
+            SetForegroundWindow(hWnd);
+            return caption;
         }
 
         private void menuItem_new2_Click(object sender, System.EventArgs e) {

@@ -320,7 +320,7 @@ namespace IXRIRA
 					ow.fore_color = label1.ForeColor;
 					ow.back_color = label1.BackColor;
 					// Form2_mini オブジェクト設定プロセス
-					int text = 0;
+					int read_line_count = 0;
 					while ((phrase = sr.ReadLine()) != null) 
 					{
 						// Every raw line, including the braces, is appended to all, so a restore
@@ -328,7 +328,7 @@ namespace IXRIRA
 						ow.all += phrase + "\r\n";
 						// A "text=N" key makes the next N raw lines note body, so a body line that
 						// looks like "}" or "key=value" is not parsed as one.
-						if (text >= 1)
+						if (read_line_count >= 1)
 						{
 							// The first body line, trimmed, becomes the title shown for text
 							// notes; this assumes title starts out as an empty string.
@@ -337,8 +337,8 @@ namespace IXRIRA
 							}
 							// Lines are joined with CRLF except the last, so a body of 3 lines
 							// gives "a\r\nb\r\nc" with no trailing newline.
-							ow.text += phrase + (text > 1 ? "\r\n" : "");
-							--text;
+							ow.text += phrase + (read_line_count > 1 ? "\r\n" : "");
+							--read_line_count;
 							continue;
 						}
 						if (phrase == "}") {
@@ -360,7 +360,7 @@ namespace IXRIRA
 						} else if (phrase == "color") {
 							ow.back_color = Color.FromArgb(hex2int(val));
 						} else if (phrase == "text") {
-							text = int.Parse(val);
+							read_line_count = int.Parse(val);
 						} else if (phrase == "text_align") {
 							ow.text_align = Form1.align_from_str(val);
 						} else if (phrase == "fore_color") {
@@ -436,12 +436,12 @@ namespace IXRIRA
 				x = x.Substring(2);
 			}
 			int result = 0;
-			string y = "0123456789abcdef";
+			string chars = "0123456789abcdef";
 			for (int i = 0; i < x.Length; i++) {
 				// A character outside 0-9a-f adds -1 instead of failing. Eight hex digits keep the
 				// ARGB, so "ff0000ff" gives opaque blue; more digits overflow int without an
 				// error.
-				result = result*16 + y.IndexOf(x[i]);
+				result = result*16 + chars.IndexOf(x[i]);
 			}
 			return result;
 		}
@@ -538,25 +538,25 @@ namespace IXRIRA
 			textBox1.Visible = (f.image_file == "");
 			label1.Visible = (f.image_file != "");
 
-			string str_inverse = "";
+			string str_info = "";
 
 			if (f.image_file != "") {
-				str_inverse += "IMG = " + f.image_file + "\n";
+				str_info += "IMG = " + f.image_file + "\n";
 			}
 			if (f.app != "") {
-				str_inverse += "APP = " + f.app + ((f.app_arg != "") ? " " + f.app_arg : "") + "\n";
+				str_info += "APP = " + f.app + ((f.app_arg != "") ? " " + f.app_arg : "") + "\n";
 			}
 			if (f.special_URL != "") {
-				str_inverse += "URL = " + f.special_URL + "\n";
+				str_info += "URL = " + f.special_URL + "\n";
 			}
 			textBox_info1.Text = "";
 			textBox_info2.Text = "";
-			string[] str_inverse_list = str_inverse.Split('\n');
-			if (str_inverse_list.Length >= 1) {
-				textBox_info1.Text = str_inverse_list[0];
+			string[] str_info_list = str_info.Split('\n');
+			if (str_info_list.Length >= 1) {
+				textBox_info1.Text = str_info_list[0];
 			}
-			if (str_inverse_list.Length >= 2) {
-				textBox_info2.Text = str_inverse_list[1];
+			if (str_info_list.Length >= 2) {
+				textBox_info2.Text = str_info_list[1];
 			}
 
 			if (f.image_file != "") {

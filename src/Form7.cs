@@ -533,17 +533,17 @@ namespace IXRIRA
 		/// </summary>
 		private void contextMenu1_Popup(object sender, System.EventArgs e)
 		{
-			bool t = textBox1.Visible;
+			bool text_selecting = textBox1.Visible;
 			menuItem7.Visible = this.text_mode;
 			menuItem_text.Visible = this.text_mode;
 			// Copy is shown only in text selection mode, and it is enabled only when something is
 			// selected.
 			menuItem_copy.Visible = menuItem_text.Checked;
 			menuItem_copy.Enabled = textBox1.SelectionLength > 0;
-			menuItem4.Visible = this.text_mode && ! t;
-			menuItem3.Visible = this.text_mode && ! t;
-			menuItem_font_large.Visible = this.text_mode && ! t;
-			menuItem_font_small.Visible = this.text_mode && ! t;
+			menuItem4.Visible = this.text_mode && ! text_selecting;
+			menuItem3.Visible = this.text_mode && ! text_selecting;
+			menuItem_font_large.Visible = this.text_mode && ! text_selecting;
+			menuItem_font_small.Visible = this.text_mode && ! text_selecting;
 			menuItem6.Visible = ! menuItem_text.Checked;
 			menuItem2.Visible = ! menuItem_text.Checked;
 			// Adding 0.5 before the int cast rounds to the nearest point. For example, 11.25 shows
