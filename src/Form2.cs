@@ -1185,7 +1185,7 @@ namespace IXRIRA {
                 label_grip.Visible = control_ie.disp_menu_flag;
                 textBox_focus.Show();
             }
-            control_ie.Anchor = (AnchorStyles)(AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Bottom);
+            control_ie.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Bottom;
             control_ie.margin = margin;
             if (!form3_cancel_ie) {
                 control_ie.set_X = special_URL_X;
@@ -1394,7 +1394,7 @@ namespace IXRIRA {
                     WS = WS.Substring(WS.Length - limit);   // 文字数で縮める
                     WS2 = "...";
                 }
-                while(Encoding.GetEncoding("Shift_JIS").GetByteCount(WS) > limit){
+                while(encoding.GetByteCount(WS) > limit){
                     WS = WS.Substring(1);   // バイト数で更に縮める
                 }
             }
@@ -2045,17 +2045,14 @@ namespace IXRIRA {
         /// </summary>
         public void cmd_show_hide (int mode) {
             bool F = false;
-            Form2 x;
-            foreach (Form2 x2 in Form1.form2s.OwnedForms) {
-                x = (Form2) x2;
+            foreach (Form2 x in Form1.form2s.OwnedForms) {
                 if (x.group_name == app_arg && x.Visible && x != this) {
                     F = true;
                     break;   // while >>>>>
                 }
             }
             if (mode == 0) {
-                foreach (Form2 x2 in Form1.form2s.OwnedForms) {
-                    x = (Form2) x2;
+                foreach (Form2 x in Form1.form2s.OwnedForms) {
                     if (x.group_name == app_arg && x != this) {
                         x.hide_mode = F;
                         x.Visible = !F;
@@ -2115,7 +2112,7 @@ namespace IXRIRA {
                 Wmax = Math.Max(Wmax,i);
                 // Estimates wrapped height: line height × ceil(line width / max width × 1.05).
                 // Example: a 900 px line with a 400 px limit gives ceil(2.36) = 3 rows.
-                Hmax += (int)Math.Ceiling(label1.Font.GetHeight()) * (int)Math.Ceiling((double)i / (double)max_W * 1.05);     // 比率は Win2K/XP で、1.05-1.15 ぐらいの必要有？ (font 依存)
+                Hmax += (int)Math.Ceiling(label1.Font.GetHeight()) * (int)Math.Ceiling((double)i / max_W * 1.05);     // 比率は Win2K/XP で、1.05-1.15 ぐらいの必要有？ (font 依存)
                 ix++;
             }
             Wmax = Math.Min(Wmax,max_W);
@@ -2157,8 +2154,8 @@ namespace IXRIRA {
                 // label1.Image is already scaled, so the new magnification multiplies the current
                 // one. Example: a 396 px client over a 198 px image at 100% gives 200%. The
                 // smaller of the two axes is used.
-                float mx = (float)(this.Width - margin * 2) / (float)label1.Image.Width * (float)image_mag;
-                float my = (float)(this.Height - margin * 2) / (float)label1.Image.Height * (float)image_mag;
+                float mx = (float)(this.Width - margin * 2) / label1.Image.Width * image_mag;
+                float my = (float)(this.Height - margin * 2) / label1.Image.Height * image_mag;
                 image_mag = (int)Math.Min(mx, my);
             }catch{}
             show_image();
@@ -2314,8 +2311,7 @@ namespace IXRIRA {
             this.hide_mode = !this.hide_mode;
             base.Visible = !this.hide_mode;
             // 「？showhide_」等の小窓も連動させる
-            foreach (Form2 x2 in Form1.form2s.OwnedForms) {
-                Form2 x = (Form2) x2;
+            foreach (Form2 x in Form1.form2s.OwnedForms) {
                 if (x.app.ToLower() == "?showhide") {
                     x.cmd_show_hide (1);
                 }
@@ -2754,7 +2750,7 @@ namespace IXRIRA {
                     
                     set_form7_pos();
                     
-                    Graphics g = Graphics.FromImage((Image)bm7b);
+                    Graphics g = Graphics.FromImage(bm7b);
                     g.DrawImage(bm7a, 0, 0, w2, h2);
                     g.Dispose();
                     
@@ -2783,7 +2779,7 @@ namespace IXRIRA {
                     control_ie2 = new UserControl1();
                     form7.Controls.Add(control_ie2);
                     control_ie2.SendToBack();
-                    control_ie2.Anchor = (AnchorStyles)(AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Bottom);
+                    control_ie2.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Bottom;
                     control_ie2.margin = margin;
                     control_ie2.set_X = special_URL_X;
                     control_ie2.set_Y = special_URL_Y;
@@ -2828,14 +2824,14 @@ namespace IXRIRA {
             }
             int line_char_max = 0;
             foreach (string toolTip_line in toolTip_text.Split('\n')) {
-                line_char_max = Math.Max(line_char_max,Encoding.GetEncoding ("Shift_JIS").GetByteCount (toolTip_line.Replace ("\r","")));
+                line_char_max = Math.Max(line_char_max,encoding.GetByteCount (toolTip_line.Replace ("\r","")));
                 form7.label1 .Text = toolTip_line + "\n";
                 int i = form7.label1.PreferredWidth;
                 if (i <= 0) {
                     i = (int)Math.Ceiling(form7.label1.Font.GetHeight()) * encoding.GetByteCount(toolTip_line) / 2;
                 }
                 Wmax = Math.Max(Wmax, i);
-                Hmax += (int)Math.Ceiling(form7.label1.Font.GetHeight()) * (int)Math.Ceiling((double)i / (double)max_W * 1.05);
+                Hmax += (int)Math.Ceiling(form7.label1.Font.GetHeight()) * (int)Math.Ceiling((double)i / max_W * 1.05);
             }
             
             form7.line_char_max = line_char_max;
@@ -3103,8 +3099,8 @@ namespace IXRIRA {
             string W2 = string.Format("{0, 4}",ms.dwAvailPageFile / 1048576) + "MB";
             // Free fraction sets the bar width. Example: 2048 MB free of 8192 MB gives 0.25, which
             // is 50 px on a 200 px label.
-            float D1 = (float)ms.dwAvailPhys / (float)ms.dwTotalPhys ;
-            float D2 = (float)ms.dwAvailPageFile / (float)ms.dwTotalPageFile ;
+            float D1 = (float)ms.dwAvailPhys / ms.dwTotalPhys ;
+            float D2 = (float)ms.dwAvailPageFile / ms.dwTotalPageFile ;
             if (special_memory.IndexOf ("タイトルなし") < 0){
                 if (special_memory.IndexOf ("グラフのみ") >= 0) {
                     W1 = "";
@@ -3390,10 +3386,8 @@ namespace IXRIRA {
             // is empty.
             string text2 = "";
             if (app_arg != "") {
-                string path = app_arg;
-                if (File.Exists (path)) {
-                    System.IO.StreamReader objReader;
-                    objReader = new System.IO.StreamReader(path, encoding);
+                if (File.Exists (app_arg)) {
+                    StreamReader objReader = new StreamReader(app_arg, encoding);
                     text2 = objReader.ReadToEnd();
                     objReader.Close();
                 }else {
@@ -3442,7 +3436,7 @@ namespace IXRIRA {
                 }else if (cmd1 == "exe" || cmd1 == "exe_min" || cmd1.IndexOf("exe@") == 0 || cmd1.IndexOf("exe_min@") == 0) {
                     // Today's day letter, indexed by DayOfWeek with Sunday = 0. Example: "exe@月水"
                     // runs on Monday and Wednesday only.
-                    string dw = "日月火水木金土".Substring (int.Parse(DateTime.Now.DayOfWeek.ToString("d")) ,1);
+                    string dw = "日月火水木金土".Substring ((int)DateTime.Now.DayOfWeek ,1);
                     if (cmd1.IndexOf ("@") < 0 || cmd1.IndexOf (dw) >= 0) {   // @ の後に曜日指定
                         process = new Process();
                         process.StartInfo.WindowStyle = cmd1.IndexOf ("exe_min",0) == 0 ? ProcessWindowStyle.Minimized : ProcessWindowStyle.Normal;

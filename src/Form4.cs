@@ -398,9 +398,6 @@ namespace IXRIRA
 					// ｒｃファイルに書かれている 日付のまま（ゴミ箱から消さない場合）
 					string date = (keep) ? ow.date_write : ow.date_delete;
 					// リストボックスに設置
-					string img = ow.image_file;
-					string ttl = ow.title;
-					string url = ow.special_URL;
 					string title;
 					if (ow.special_tab == "tabPage_tokei") {
 						title = "DAY = " + ow.special_tokei;
@@ -409,11 +406,11 @@ namespace IXRIRA
 					} else if (ow.special_tab == "tabPage_memory") {
 						title = "MEM = " + ow.special_memory;
 					} else if (ow.special_tab == "tabPage_URL") {
-						title = ((str_get_file_name(url) != "") ? "URL = " + str_get_file_name(url) : "URL = /");
-					} else if (img != "") {
-						title = "IMG = " + str_get_file_name(img); 
+						title = ((str_get_file_name(ow.special_URL) != "") ? "URL = " + str_get_file_name(ow.special_URL) : "URL = /");
+					} else if (ow.image_file != "") {
+						title = "IMG = " + str_get_file_name(ow.image_file); 
 					} else {
-						title = "TXT = " + ttl; 
+						title = "TXT = " + ow.title; 
 					}
 					// The number is the 1-based position in al_form2, padded to 4 digits, so the
 					// third record shows as "0003". List index and al_form2 index stay equal
@@ -467,7 +464,7 @@ namespace IXRIRA
 			int l = len;
 			// The result is cut to a Shift_JIS byte width, not a character count. Each double-byte
 			// character takes two columns, so the date column lines up in the fixed-width font.
-			string result = (str).PadRight(len);
+			string result = str.PadRight(len);
 			while (l > 0) {
 				result = result.Substring(0,l);
 				len_real = Encoding.GetEncoding("Shift_JIS").GetByteCount(result);
@@ -502,7 +499,7 @@ namespace IXRIRA
 			int len_real;
 			int l = len;
 			string result = null;
-			string str_pad = (str).PadLeft(len);
+			string str_pad = str.PadLeft(len);
 			while (l > 0) {
 				result = str_pad.Substring(str_pad.Length-l);
 				len_real = Encoding.GetEncoding("Shift_JIS").GetByteCount(result);
@@ -594,8 +591,8 @@ namespace IXRIRA
 				Bitmap bmp = null;
 				try {
 					bmp = ((flag_not_found) ? new Bitmap(GetType(), "KP_image_not_found.png") :  new Bitmap(file));
-					float scale_w = (float) label1.Width / (float) bmp.Width;
-					float scale_h = (float) label1.Height / (float) bmp.Height;
+					float scale_w = (float) label1.Width / bmp.Width;
+					float scale_h = (float) label1.Height / bmp.Height;
 					// The image is scaled to fit label1 while keeping its aspect ratio, and never
 					// enlarged. A 716x308 image in a 358x154 label scales by 0.5.
 					float scale = Math.Min(scale_w, scale_h);

@@ -589,7 +589,7 @@ namespace IXRIRA
 			map_back     = new System.Drawing.SolidBrush (label1.BackColor);
 			brush_win_0  = new System.Drawing.SolidBrush (Color.Silver); label_no_sel.BackColor = Color.Silver;
 			brush_win_1  = new System.Drawing.SolidBrush (Color.Blue);   label_sel.BackColor = Color.Blue;
-			pen_win_last = new System.Drawing.Pen (Color.Coral, 2);      label_base.BackColor = Color.Coral;;
+			pen_win_last = new System.Drawing.Pen (Color.Coral, 2);      label_base.BackColor = Color.Coral;
 
 			// 各ボタン
 			button_T.Text = "＿\n↑";
@@ -597,16 +597,16 @@ namespace IXRIRA
 			button_prev.Enabled = false;
 
 			// 表示領域調整
-			ratio_scr = (float) System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height / (float) System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
-			ratio_map = (float) label1.Height / (float) label1.Width;
+			ratio_scr = (float) System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height / System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
+			ratio_map = (float) label1.Height / label1.Width;
 			if (ratio_scr > ratio_map) {
 				// Scale the screen into the map so the whole working area fits and keeps its
 				// aspect. Example: a 1920x1040 area in the 400x320 map gives ratio_scr 0.54 <
 				// ratio_map 0.8, so reduct = 400/1920 ≈ 0.208 and the height shrinks to 216.
-				reduct     = (float) label1.Height / (float) System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
+				reduct     = (float) label1.Height / System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
 				label1.Width = (int) (reduct * System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width);
 			} else {
-				reduct      = (float) label1.Width / (float) System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
+				reduct      = (float) label1.Width / System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
 				label1.Height = (int) (reduct * System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height);
 			}
 

@@ -834,7 +834,7 @@ namespace IXRIRA
 		private void menuItem_text_Click(object sender, System.EventArgs e) {
 			if ( ! menuItem_text.Checked) {
 				int font_size = (int)(label1.Font.Size + 0.5);
-				textBox1.Font = new System.Drawing.Font("ＭＳ ゴシック", (float)font_size, label1.Font.Unit);
+				textBox1.Font = new System.Drawing.Font("ＭＳ ゴシック", font_size, label1.Font.Unit);
 				// CRLF is first collapsed to LF and then every LF is expanded to CRLF. Lone LF
 				// characters become line breaks in the multiline TextBox, and existing CRLF pairs
 				// are not doubled.
@@ -845,7 +845,7 @@ namespace IXRIRA
 				// A character is taken as two thirds of the point size, rounded up. For example,
 				// 12pt gives 8px and 14pt gives 10px. With 40 characters at 12pt, width_need is
 				// 320.
-				int char_width = (int)Math.Ceiling((double)(font_size * 2.0f / 3.0f));
+				int char_width = (int)Math.Ceiling(font_size * 2.0f / 3.0f);
 				int width_need = char_width * line_char_max;
 				// Saved so that leaving text selection mode restores the width from before
 				// entering it.

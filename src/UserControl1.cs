@@ -618,8 +618,7 @@ namespace IXRIRA
 			// Y is kept negative: -scrollTop from the top, or the signed distance from
 			// scrollHeight when bottom-anchored. Example: scrollHeight 2000, scrollTop 1500,
 			// bottom-anchored gives -(2000-1500) = -500.
-			int sct;
-			sct = html_body_scrollTop();
+			int sct = html_body_scrollTop();
 			return set_bottom2 ? -(html_body_scrollHeight() - sct) : -sct;
 		}
 		
@@ -775,7 +774,7 @@ namespace IXRIRA
 			// The tooltip is turned off and on so the new text with the current URL shows at once
 			// on hover.
 			toolTip1.Active = false;
-			toolTip1.SetToolTip((Control)(sender), get_tooltip_1st_line((Control)sender) + "\n" + get_URL());
+			toolTip1.SetToolTip((Control)sender, get_tooltip_1st_line((Control)sender) + "\n" + get_URL());
 			toolTip1.Active = true;
 		}
 
@@ -794,7 +793,7 @@ namespace IXRIRA
 		private void button_memory_read_MouseEnter(object sender, System.EventArgs e)
                 {
 			toolTip1.Active = false;
-			toolTip1.SetToolTip((Control)(sender), get_tooltip_1st_line((Control)sender) + "\n" + set_URL);
+			toolTip1.SetToolTip((Control)sender, get_tooltip_1st_line((Control)sender) + "\n" + set_URL);
 			toolTip1.Active = true;
 		}
 
@@ -807,7 +806,7 @@ namespace IXRIRA
 		private void button_URL_get_MouseEnter(object sender, System.EventArgs e)
                 {
 			toolTip1.Active = false;
-			toolTip1.SetToolTip((Control)(sender), get_tooltip_1st_line((Control)sender) + "\n" + get_URL());
+			toolTip1.SetToolTip((Control)sender, get_tooltip_1st_line((Control)sender) + "\n" + get_URL());
 			toolTip1.Active = true;
 		}
 		
@@ -821,7 +820,7 @@ namespace IXRIRA
 		private void button_URL_set_MouseEnter(object sender, System.EventArgs e)
                 {
 			toolTip1.Active = false;
-			toolTip1.SetToolTip((Control)(sender), get_tooltip_1st_line((Control)sender) + "\n" + get_URL_from_clipboard());
+			toolTip1.SetToolTip((Control)sender, get_tooltip_1st_line((Control)sender) + "\n" + get_URL_from_clipboard());
 			toolTip1.Active = true;
 		}
 		
@@ -1006,7 +1005,7 @@ namespace IXRIRA
                 {
 			// In bottom-anchored mode Y grows in the opposite sense, so the step sign flips to
 			// keep "up" moving the view up.
-			int sub = get_bottom() ? -step : step;;
+			int sub = get_bottom() ? -step : step;
 			
 			set_left_top(
 				get_X(),
@@ -1030,7 +1029,7 @@ namespace IXRIRA
 		private void scroll_down()
                 {
 			// Same sign flip as scroll_up, for the bottom-anchored mode.
-			int sub = get_bottom() ? -step : step;;
+			int sub = get_bottom() ? -step : step;
 			
 			set_left_top(
 				get_X(),
