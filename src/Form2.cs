@@ -1777,6 +1777,7 @@ namespace IXRIRA {
             prev_win_activate_for_capture();
             Form_ScreenCapture form_ScreenCapture = new Form_ScreenCapture();
             form_ScreenCapture.ScreenCapture(mode);
+            form_ScreenCapture.BackgroundImage.Dispose();
             form_ScreenCapture.Dispose();
             Activate();
             new3_req = true;
